@@ -17,5 +17,6 @@ public class Restart : MonoBehaviour
 
     public void restart() 
     {
+        SceneManager.LoadScene("Intro");
     }
 }

@@ -31,6 +31,7 @@ public class GameTests
 
     [Theory]
     [InlineData("1.00 scene Intro", "0.5:Left", "1:restart", "2:Escape")]
+    [InlineData("11.00 scene Intro", "1:ButtonFunction", "11:restart", "12:Escape")]
     public void RestartGoesBackToIntro(string shown, params string[] presses)
     {
         Assert.Contains(shown, Run(presses));
