@@ -72,13 +72,13 @@ public static class Program
         Application.quit = false;
         Engine.objects.Clear();
         SceneManager.LoadScene("Intro");
-        var presses = args.Select(a => a.Split(':')).ToList();
+        var presses = args.Select(a => a.Split(':')).Select(p => (at: float.Parse(p[0]), name: p[1])).ToList();
         while (!Application.quit && Time.time < 30)
         {
-            foreach (var press in presses.Where(p => float.Parse(p[0]) <= Time.time).ToList())
+            foreach (var press in presses.Where(p => p.at <= Time.time).ToList())
             {
                 presses.Remove(press);
-                if (Enum.TryParse(press[1], out KeyCode key))
+                if (Enum.TryParse(press.name, out KeyCode key))
                 {
                     Input.held.Add(key);
                 }
@@ -86,7 +86,7 @@ public static class Program
                 {
                     foreach (var script in Engine.objects.SelectMany(o => o.components))
                     {
-                        script.GetType().GetMethod(press[1])?.Invoke(script, null);
+                        script.GetType().GetMethod(press.name)?.Invoke(script, null);
                     }
                 }
             }
