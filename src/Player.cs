@@ -6,11 +6,11 @@ public class Player : MonoBehaviour
     // Visibility
     private SpriteRenderer visible;
 
-    private Animator eAnimator;
+    private Animator animator;
 
-    private int test; // parryEffect counter
+    private int parryCount; // parryEffect counter
 
-    private int trigger = 1; // 1 = win, 0 = lose
+    private int result = 1; // 1 = win, 0 = lose
     public float timeValue = 7.0f; // Countdown timer
     public GameObject particlesPrefab;
     public Transform playerOffset; // Where the particle effect spawns
@@ -22,8 +22,8 @@ public class Player : MonoBehaviour
     void Start()
     {
         visible = gameObject.GetComponent<SpriteRenderer>();
-        eAnimator = GetComponent<Animator>();
-        eAnimator.SetTrigger("trIdle");
+        animator = GetComponent<Animator>();
+        animator.SetTrigger("trIdle");
     }
 
     // Update is called once per frame
@@ -41,11 +41,11 @@ public class Player : MonoBehaviour
 
         if (timeValue <= 0.0f)
         {
-            if (trigger == 1) // Player Wins
+            if (result == 1) // Player Wins
             {
                 SceneManager.LoadScene("Win");    
             }
-            if(trigger == 0) // Enemy Wins
+            if(result == 0) // Enemy Wins
             {
                 SceneManager.LoadScene("Lose");  
             }
@@ -53,27 +53,27 @@ public class Player : MonoBehaviour
 
         // Both of these are transition animations playing the "loading" or "returning" animation
         // to idle and parry
-        if (Input.GetKey(KeyCode.Space) && test > 0) {
+        if (Input.GetKey(KeyCode.Space) && parryCount > 0) {
 
-            eAnimator.SetTrigger("trIdle");
-            eAnimator.ResetTrigger("trParry");
+            animator.SetTrigger("trIdle");
+            animator.ResetTrigger("trParry");
            
         }
         
 
-        if (Input.GetKey(KeyCode.Space) && test == 0) {
+        if (Input.GetKey(KeyCode.Space) && parryCount == 0) {
 
-            eAnimator.ResetTrigger("trIdle");
-            eAnimator.SetTrigger("trParry");
+            animator.ResetTrigger("trIdle");
+            animator.SetTrigger("trParry");
 
             Instantiate(parryPrefab, LaunchOffset.position, transform.rotation);
-            test++;
+            parryCount++;
         }
         
 
         if (Input.GetKey(KeyCode.Space)==false) {
-            eAnimator.SetTrigger("trIdle");
-            eAnimator.ResetTrigger("trParry");
+            animator.SetTrigger("trIdle");
+            animator.ResetTrigger("trParry");
             
         }
       
@@ -87,8 +87,8 @@ public class Player : MonoBehaviour
 
             Instantiate(particlesPrefab, playerOffset.position, transform.rotation);
             visible.enabled = false; // Makes the player invisible
-            test++;
-            trigger = 0;
+            parryCount++;
+            result = 0;
         }
     }
 }
