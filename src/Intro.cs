@@ -17,7 +17,7 @@ public class Intro : MonoBehaviour
 
     private bool moveDown;
 
-    private bool moveText;
+    private bool moveUp;
     // Start is called before the first frame update
     void Start()
     {
@@ -26,7 +26,7 @@ public class Intro : MonoBehaviour
        moveLeft = false;
        moveRight = false;
        moveDown = false;
-       moveText = false;
+       moveUp = false;
     }
 
     public void ButtonFunction()
@@ -55,7 +55,7 @@ public class Intro : MonoBehaviour
     }
     public void texted()
     {
-        moveText = true;
+        moveUp = true;
     }
     public void restart()
     {
@@ -80,7 +80,7 @@ public class Intro : MonoBehaviour
             rb.velocity = Vector2.up * -moveSpeed* 60; 
         }
 
-        if(moveText == true)
+        if(moveUp == true)
         {
             //Move the object upwards
             rb.velocity = Vector2.up * moveSpeed * 60; 
